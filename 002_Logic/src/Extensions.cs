@@ -1,0 +1,16 @@
+namespace Logic
+{
+    internal static class Extensions
+    {
+
+        /// <summary>
+        /// Encodes a result as the constant tokens GetValue accepts: "T" is true, "B" is false.
+        /// </summary>
+        public static string SS(this bool s)
+        {
+            if (s)
+                return "T";
+            return "B";
+        }
+    }
+}

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Logic;
+
+namespace Logic
+{
+    public class FormulaDetect
+    {
+        static List<string> Adat = new List<string>()
+        {
+            ">","!","|","&"
+        };
+        public Dictionary<int, bool> AtomicDictionary { get; private set; }
+        public List<string> FormulaStack { get; private set; }
+
+        public FormulaDetect(string Formula)
+        {
+            var P = ToPasvandiString(Formula);
+            AtomicDictionary = P.Item2;
+            FormulaStack = P.Item1;
+        }
+        /// <summary>
+        /// Converts infix to postfix with an operator stack. It also collects every integer token
+        /// as a variable, starting at false. Duplicate numbers share one entry.
+        /// </summary>
+        private static Tuple<List<string>, Dictionary<int, bool>> ToPasvandiString(string str)
+        {
+            StringTokenizer ST = new StringTokenizer(str, ">!|&()", true);
+            Stack<string> Formula = new Stack<string>(ST.Count);
+            StringBuilder sb = new StringBuilder(str.Length);
+            Dictionary<int, bool> Atomic = new Dictionary<int, bool>();
+            int LastPeriorty = 0;
+            while (ST.HasToken())
+            {
+                string c = ST.NextToken();
+                // Anything that is not an operator or parenthesis goes straight to the output.
+                // That includes the constants T and B.
+                if (GetPeriorty(c) == -1)
+                {
+                    int a = -1;
+                    if (int.TryParse(c, out a))
+                    {
+                        if (!Atomic.ContainsKey(a))
+                            Atomic.Add(a, false);
+                    }
+                    sb.Append(c + " ");
+                }
+                else if (c == "(")
+                {
+                    Formula.Push(c);
+                    // Inside a new group, any operator may be pushed without popping.
+                    LastPeriorty = 0;
+                }
+                else if (c == ")")
+                {
+                    string q = Formula.Pop();
+                    while (q != "(")
+                    {
+                        sb.Append(q + " ");
+                        q = Formula.Pop();
+                    }
+                    // Restores the precedence of the operator enclosing the group that was just
+                    // closed.
+                    if (Formula.Count > 0)
+                    {
+                        c = Formula.Pop();
+                        LastPeriorty = GetPeriorty(c);
+                        Formula.Push(c);
+                    }
+                }
+                else
+                {
+                    // Equal precedence is pushed rather than popped, so a chain like a>b>c groups
+                    // from the right.
+                    if (GetPeriorty(c) >= LastPeriorty)
+                    {
+                        LastPeriorty = GetPeriorty(c);
+                        Formula.Push(c);
+                    }
+                    else
+                    {
+                        // A lower-precedence operator flushes the pending operators back to the
+                        // nearest '('.
+                        while (Formula.Count > 0 && Formula.Peek() != "(")
+                        {
+                            sb.Append(Formula.Pop() + " ");
+                        }
+                        Formula.Push(c);
+                        LastPeriorty = 0;
+                    }
+                }
+            }
+            while (Formula.Count > 0)
+            {
+                sb.Append(Formula.Pop() + " ");
+            }
+            return new Tuple<List<string>, Dictionary<int, bool>>(sb.ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList(), Atomic);
+        }
+        private static int GetPeriorty(string c)
+        {
+            // '&' and '|' share one precedence level. '!' binds tightest, then '&'/'|', then '>'.
+            if (">".Contains(c.ToString())) return 1;
+            else if ("&|".Contains(c.ToString())) return 2;
+            else if ("!".Contains(c.ToString())) return 3;
+            else if ("()".Contains(c)) return 0;
+            else return -1;
+        }
+    }
+}
