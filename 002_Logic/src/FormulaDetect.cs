@@ -81,14 +81,14 @@ namespace Logic
                     }
                     else
                     {
-                        // A lower-precedence operator flushes the pending operators back to the
-                        // nearest '('.
-                        while (Formula.Count > 0 && Formula.Peek() != "(")
+                        // A lower-precedence operator pops only the pending operators that bind
+                        // tighter than itself; '(' ranks 0, so it stops there.
+                        while (Formula.Count > 0 && GetPeriorty(Formula.Peek()) > GetPeriorty(c))
                         {
                             sb.Append(Formula.Pop() + " ");
                         }
                         Formula.Push(c);
-                        LastPeriorty = 0;
+                        LastPeriorty = GetPeriorty(c);
                     }
                 }
             }
