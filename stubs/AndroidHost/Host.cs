@@ -15,7 +15,7 @@ namespace AndroidHost
         static void Main()
         {
             Activity activity = Launch(Assembly.Load("AndroidLogic"));
-            Console.WriteLine(Screen(activity, null));
+            Console.WriteLine(Screen(activity.Views.OfType<EditText>().First(), null));
             string line;
             while ((line = Console.ReadLine()) != null)
                 Console.WriteLine("> " + line + Environment.NewLine + Run(activity, line));
@@ -64,12 +64,11 @@ namespace AndroidHost
                 default:
                     return "unknown command; use type TEXT, clear, tap ID, ok or back";
             }
-            return Screen(activity, AlertDialog.Shown == before ? null : AlertDialog.Shown);
+            return Screen(field, AlertDialog.Shown == before ? null : AlertDialog.Shown);
         }
 
-        static string Screen(Activity activity, AlertDialog shown)
+        static string Screen(EditText field, AlertDialog shown)
         {
-            EditText field = activity.Views.OfType<EditText>().First();
             string screen = string.Format("field: \"{0}\" caret {1}", field.Text, field.SelectionStart);
             if (shown != null)
                 screen += string.Format("{0}dialog: \"{1}\"{0}{2}", Environment.NewLine, shown.Title, shown.Message);
