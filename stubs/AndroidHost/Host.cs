@@ -4,7 +4,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Android.App;
-using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
@@ -51,9 +50,7 @@ namespace AndroidHost
                     field.Text = "";
                     break;
                 case "tap":
-                    Assembly app = activity.GetType().Assembly;
-                    Type ids = app.GetType(app.GetCustomAttribute<ResourceDesignerAttribute>().FullName + "+Id");
-                    activity.FindViewById<View>((int)ids.GetField(arg).GetRawConstantValue()).PerformClick();
+                    activity.FindViewById<View>((int)activity.ResourceClass("Id").GetField(arg).GetRawConstantValue()).PerformClick();
                     break;
                 case "ok":
                     AlertDialog.Shown?.ClickPositive();

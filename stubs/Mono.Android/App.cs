@@ -49,12 +49,9 @@ namespace Android.App
         /// </summary>
         public void SetContentView(int layoutResID)
         {
-            Assembly app = GetType().Assembly;
-            string resource = app.GetCustomAttribute<ResourceDesignerAttribute>().FullName;
-            string name = app.GetType(resource + "+Layout").GetFields()
-                .First(f => (int)f.GetRawConstantValue() == layoutResID).Name;
-            Type ids = app.GetType(resource + "+Id");
-            string file = Path.Combine(Path.GetDirectoryName(app.Location), "Resources", "layout", name + ".axml");
+            string name = ResourceClass("Layout").GetFields().First(f => (int)f.GetRawConstantValue() == layoutResID).Name;
+            Type ids = ResourceClass("Id");
+            string file = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "Resources", "layout", name + ".axml");
             Views = XDocument.Load(file).Descendants().Select(e =>
             {
                 var view = (View)Activator.CreateInstance(typeof(View).Assembly.GetType("Android.Widget." + e.Name.LocalName, true));
@@ -66,6 +63,16 @@ namespace Android.App
                     ((TextView)view).Text = text;
                 return view;
             }).ToList();
+        }
+
+        /// <summary>
+        /// The nested class for one kind of resource, such as "Id", of the Resource class that the
+        /// app's ResourceDesignerAttribute names.
+        /// </summary>
+        public Type ResourceClass(string kind)
+        {
+            Assembly app = GetType().Assembly;
+            return app.GetType(app.GetCustomAttribute<ResourceDesignerAttribute>().FullName + "+" + kind);
         }
 
         public T FindViewById<T>(int id) where T : View
