@@ -41,29 +41,20 @@ namespace Logic
             return int.TryParse(a, out b) || a == "B" || a == "T";
         }
         /// <summary>
-        /// Equivalence a=b is checked as two implications, a&gt;b and then b&gt;a. The second is
-        /// built by reversing the '=' operands, and it only runs if the first held.
+        /// Equivalence a=b is parsed as an operator like the others, so it may be nested or
+        /// repeated.
         /// </summary>
         public static Tuple<bool, string> IsTotology(string str)
         {
             str.Replace(" ", "");
             Tuple<bool, string> t = null;
-            if (str.Contains("="))
-            {
-                t = Detect(str.Replace('=', '>'));
-                if (!t.Item1)
-                    return t;
-                t = Detect(string.Join(">", str.Split('=').Reverse()));
-            }
-            else
-                t = Detect(str);
+            t = Detect(str);
             return t;
 
         }
 
         /// <summary>
-        /// Builds a fresh postfix form and assignment for each check, so the two halves of an
-        /// equivalence never share variable state.
+        /// Builds a fresh postfix form and assignment for the check.
         /// </summary>
         private static Tuple<bool, string> Detect(string str)
         {
@@ -113,6 +104,7 @@ namespace Logic
             bool _a = GetValue(a);
             bool _b = GetValue(b);
             if (opt == ">") return !_a | _b;
+            else if (opt == "=") return _a == _b;
             else if (opt == "|") return _a | _b;
             else if (opt == "&") return _a & _b;
             else throw new NotSupportedException();

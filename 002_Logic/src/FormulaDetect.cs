@@ -27,7 +27,7 @@ namespace Logic
         /// </summary>
         private static Tuple<List<string>, Dictionary<int, bool>> ToPasvandiString(string str)
         {
-            StringTokenizer ST = new StringTokenizer(str, ">!|&()", true);
+            StringTokenizer ST = new StringTokenizer(str, ">!|&()=", true);
             Stack<string> Formula = new Stack<string>(ST.Count);
             StringBuilder sb = new StringBuilder(str.Length);
             Dictionary<int, bool> Atomic = new Dictionary<int, bool>();
@@ -100,10 +100,12 @@ namespace Logic
         }
         private static int GetPeriorty(string c)
         {
-            // '&' and '|' share one precedence level. '!' binds tightest, then '&'/'|', then '>'.
-            if (">".Contains(c.ToString())) return 1;
-            else if ("&|".Contains(c.ToString())) return 2;
-            else if ("!".Contains(c.ToString())) return 3;
+            // '&' and '|' share one precedence level. '!' binds tightest, then '&'/'|', then '>',
+            // then '='.
+            if ("=".Contains(c.ToString())) return 1;
+            else if (">".Contains(c.ToString())) return 2;
+            else if ("&|".Contains(c.ToString())) return 3;
+            else if ("!".Contains(c.ToString())) return 4;
             else if ("()".Contains(c)) return 0;
             else return -1;
         }

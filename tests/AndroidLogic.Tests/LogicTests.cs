@@ -20,6 +20,9 @@ namespace AndroidLogic.Tests
             Assert.True(CalculateFormula.IsTotology("(1>2)=(!1|2)").Item1);
             // 1>(1|2) holds, (1|2)>1 does not.
             Assert.Equal(Tuple.Create(false, "[1=False,2=True]"), CalculateFormula.IsTotology("1=(1|2)"));
+            // Nested and repeated equivalences: the first always holds, the second is just 1.
+            Assert.True(CalculateFormula.IsTotology("(1=2)|(1=!2)").Item1);
+            Assert.Equal(Tuple.Create(false, "[1=False]"), CalculateFormula.IsTotology("1=1=1"));
         }
 
         [Fact]
