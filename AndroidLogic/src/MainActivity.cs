@@ -28,7 +28,7 @@ namespace AndroidLogic
             FindViewById<Button>(Resource.Id.btnOr).Click += btnOr_Click;
             FindViewById<Button>(Resource.Id.btnThen).Click += btnThen_Click;
             FindViewById<Button>(Resource.Id.btnTotology).Click += btnTotology_Click;
-            FindViewById<Button>(Resource.Id.btnAbout).Click += MainActivity_Click;
+            FindViewById<Button>(Resource.Id.btnAbout).Click += btnAbout_Click;
 
             txtInput = FindViewById<EditText>(Resource.Id.txtInput);
             // Centers the typed formula in the field.
@@ -36,7 +36,7 @@ namespace AndroidLogic
             txtInput.AfterTextChanged += TxtInput_AfterTextChanged;
         }
 
-        private void MainActivity_Click(object sender, EventArgs e)
+        private void btnAbout_Click(object sender, EventArgs e)
         {
             // The help text lists each button's symbol. Keep it in step with the characters the
             // buttons append and with the parser's operator set.

@@ -58,8 +58,8 @@ namespace Logic
         /// </summary>
         private static Tuple<bool, string> Detect(string str)
         {
-            FormulaDetect Detect1 = new FormulaDetect(str);
-            CalculateFormula C = new CalculateFormula(Detect1.AtomicDictionary, Detect1.FormulaStack);
+            FormulaDetect detect = new FormulaDetect(str);
+            CalculateFormula C = new CalculateFormula(detect.AtomicDictionary, detect.FormulaStack);
             return new Tuple<bool, string>(C.IsAlwaysTrue(), C.CounterExpample());
         }
         /// <summary>
@@ -77,7 +77,7 @@ namespace Logic
                 {
                     if (_Formula[i] == "!")
                     {
-                        _Formula[i] = Func(_Formula[i], _Formula[i - 1]).SS();
+                        _Formula[i] = Func(_Formula[i], _Formula[i - 1]).ToToken();
                         // A unary operator consumes only the single operand before it.
                         _Formula.RemoveAt(i - 1);
                     }
@@ -85,7 +85,7 @@ namespace Logic
                     {
                         // For binary operators, the operand at i-2 is the left side. This order
                         // matters for '>'.
-                        _Formula[i] = Func(_Formula[i], _Formula[i - 2], _Formula[i - 1]).SS();
+                        _Formula[i] = Func(_Formula[i], _Formula[i - 2], _Formula[i - 1]).ToToken();
                         _Formula.RemoveRange(i - 2, 2);
                     }
                     // Becomes 1 after the loop increment. Index 0 can never be an operator in a

@@ -6,7 +6,7 @@ namespace Logic
         /// <summary>
         /// Encodes a result as the constant tokens GetValue accepts: "T" is true, "B" is false.
         /// </summary>
-        public static string SS(this bool s)
+        public static string ToToken(this bool s)
         {
             if (s)
                 return "T";

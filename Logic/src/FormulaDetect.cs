@@ -28,7 +28,7 @@ namespace Logic
         private static Tuple<List<string>, Dictionary<int, bool>> ToPasvandiString(string str)
         {
             StringTokenizer ST = new StringTokenizer(str, ">!|&()=", true);
-            Stack<string> Formula = new Stack<string>(ST.Count);
+            Stack<string> Operators = new Stack<string>(ST.Count);
             StringBuilder sb = new StringBuilder(str.Length);
             Dictionary<int, bool> Atomic = new Dictionary<int, bool>();
             int LastPeriorty = 0;
@@ -49,25 +49,25 @@ namespace Logic
                 }
                 else if (c == "(")
                 {
-                    Formula.Push(c);
+                    Operators.Push(c);
                     // Inside a new group, any operator may be pushed without popping.
                     LastPeriorty = 0;
                 }
                 else if (c == ")")
                 {
-                    string q = Formula.Pop();
+                    string q = Operators.Pop();
                     while (q != "(")
                     {
                         sb.Append(q + " ");
-                        q = Formula.Pop();
+                        q = Operators.Pop();
                     }
                     // Restores the precedence of the operator enclosing the group that was just
                     // closed.
-                    if (Formula.Count > 0)
+                    if (Operators.Count > 0)
                     {
-                        c = Formula.Pop();
+                        c = Operators.Pop();
                         LastPeriorty = GetPeriorty(c);
-                        Formula.Push(c);
+                        Operators.Push(c);
                     }
                 }
                 else
@@ -77,24 +77,24 @@ namespace Logic
                     if (GetPeriorty(c) >= LastPeriorty)
                     {
                         LastPeriorty = GetPeriorty(c);
-                        Formula.Push(c);
+                        Operators.Push(c);
                     }
                     else
                     {
                         // A lower-precedence operator pops only the pending operators that bind
                         // tighter than itself; '(' ranks 0, so it stops there.
-                        while (Formula.Count > 0 && GetPeriorty(Formula.Peek()) > GetPeriorty(c))
+                        while (Operators.Count > 0 && GetPeriorty(Operators.Peek()) > GetPeriorty(c))
                         {
-                            sb.Append(Formula.Pop() + " ");
+                            sb.Append(Operators.Pop() + " ");
                         }
-                        Formula.Push(c);
+                        Operators.Push(c);
                         LastPeriorty = GetPeriorty(c);
                     }
                 }
             }
-            while (Formula.Count > 0)
+            while (Operators.Count > 0)
             {
-                sb.Append(Formula.Pop() + " ");
+                sb.Append(Operators.Pop() + " ");
             }
             return new Tuple<List<string>, Dictionary<int, bool>>(sb.ToString().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList(), Atomic);
         }
