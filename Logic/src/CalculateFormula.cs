@@ -47,9 +47,7 @@ namespace Logic
         public static Tuple<bool, string> IsTotology(string str)
         {
             str.Replace(" ", "");
-            Tuple<bool, string> t = null;
-            t = Detect(str);
-            return t;
+            return Detect(str);
 
         }
 
@@ -69,8 +67,7 @@ namespace Logic
         private bool Calculate()
         {
             // Works on a copy, so Formula stays intact for the next assignment.
-            List<string> _Formula = (from a in Formula
-                                     select a).ToList();
+            List<string> _Formula = Formula.ToList();
             for (int i = 1; i < _Formula.Count; i++)
             {
                 if (!IsAtomic(_Formula[i]))
@@ -134,8 +131,8 @@ namespace Logic
         /// </summary>
         public string CounterExpample()
         {
-            return string.Format("[{0}]",new object[]{ string.Join(",", (from a in Dictionary
-                                                      select string.Format("{0}={1}", new object[] { a.Key, a.Value })).ToArray<string>()) });
+            return string.Format("[{0}]", string.Join(",", from a in Dictionary
+                                                           select string.Format("{0}={1}", a.Key, a.Value)));
         }
 
         /// <summary>

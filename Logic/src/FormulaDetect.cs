@@ -102,10 +102,10 @@ namespace Logic
         {
             // '&' and '|' share one precedence level. '!' binds tightest, then '&'/'|', then '>',
             // then '='.
-            if ("=".Contains(c.ToString())) return 1;
-            else if (">".Contains(c.ToString())) return 2;
-            else if ("&|".Contains(c.ToString())) return 3;
-            else if ("!".Contains(c.ToString())) return 4;
+            if ("=".Contains(c)) return 1;
+            else if (">".Contains(c)) return 2;
+            else if ("&|".Contains(c)) return 3;
+            else if ("!".Contains(c)) return 4;
             else if ("()".Contains(c)) return 0;
             else return -1;
         }

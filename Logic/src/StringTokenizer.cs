@@ -30,8 +30,8 @@ namespace Logic
             {
                 if (sep.Contains(cha.ToString()))
                 {
-                    if (tmp.ToString().Length > 0) q.Enqueue(tmp.ToString());
-                    tmp.Remove(0, tmp.ToString().Length);
+                    if (tmp.Length > 0) q.Enqueue(tmp.ToString());
+                    tmp.Remove(0, tmp.Length);
                     if (consep)
                         q.Enqueue(cha.ToString());
                 }
